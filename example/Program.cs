@@ -64,8 +64,8 @@ public static class Program
 			string[] pair = word.Split('>');
 			if (Enum.IsDefined(typeof(KeyCode), word))
 				Input.keys.Add(Enum.Parse<KeyCode>(word));
-			else if (pair.Length == 2 && Collider(pair[0]) != null && Collider(pair[1]) != null)
-				contacts.Add((Collider(pair[0]), Collider(pair[1])));
+			else if (pair.Length == 2 && Collider(pair[0]) is Collider2D a && Collider(pair[1]) is Collider2D b)
+				contacts.Add((a, b));
 			else if (score != null && word.StartsWith("J1=") && int.TryParse(word[3..], out int j1))
 				score.scoreJ1 = j1;
 			else if (score != null && word.StartsWith("J2=") && int.TryParse(word[3..], out int j2))
@@ -77,9 +77,10 @@ public static class Program
 		foreach (string name in new[] { "P1", "P2" })
 		{
 			GameObject p = GameObject.Find(name);
-			Rigidbody2D body = p?.GetComponent<Rigidbody2D>();
-			if (p != null)
-				Console.WriteLine($"{name} health {p.GetComponent<health>()?.currentHealth ?? p.GetComponent<health1>().currentHealth} position {p.transform.position} gravityScale {body.gravityScale} velocity {body.velocity} isEat {p.GetComponent<Animator>().GetBool("isEat")}");
+			if (p == null)
+				continue;
+			Rigidbody2D body = p.GetComponent<Rigidbody2D>();
+			Console.WriteLine($"{name} health {p.GetComponent<health>()?.currentHealth ?? p.GetComponent<health1>().currentHealth} position {p.transform.position} gravityScale {body.gravityScale} velocity {body.velocity} isEat {p.GetComponent<Animator>().GetBool("isEat")}");
 		}
 		if (Application.loadedLevelName != level)
 			Load(Application.loadedLevelName);
