@@ -38,7 +38,6 @@ public class AttackPerso : MonoBehaviour {
 			ennemy.GetComponent<Rigidbody2D>().AddForce(transform.right * 500 * orientationPlayer);
 
 			Debug.Log (ennemy);
-			StartCoroutine (waitFall());
 		}
 	}
 
@@ -72,10 +71,10 @@ public class AttackPerso : MonoBehaviour {
 			StartCoroutine(waitEat());
 		}
 		// A knockback starts only when the down key is held at the moment of contact.
-		if(Input.GetKey (KeyCode.DownArrow)) 
+		if(Input.GetKey (KeyCode.DownArrow) && !shootWave) 
 		{
 			shootWave = true;
-
+			StartCoroutine (waitFall());
 		}
 
 	}

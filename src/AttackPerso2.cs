@@ -36,7 +36,6 @@ public class AttackPerso2 : MonoBehaviour {
 			ennemy.GetComponent<Rigidbody2D>().AddForce(transform.right * 500 * orientationPlayer);
 
 			Debug.Log (ennemy);
-			StartCoroutine (waitFall());
 		}
 	}
 
@@ -68,10 +67,10 @@ public class AttackPerso2 : MonoBehaviour {
 			StartCoroutine(waitEat());
 		}
 		// Knockback needs S held at the instant the trigger is entered, not during the whole stay.
-		if(Input.GetKey (KeyCode.S)) 
+		if(Input.GetKey (KeyCode.S) && !shootWave) 
 		{
 			shootWave = true;
-
+			StartCoroutine (waitFall());
 		}
 
 	}

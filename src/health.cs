@@ -14,12 +14,11 @@ public class health : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Health is clamped to zero and the player is moved to the spawnpoint, but health is not
-		// refilled.
+		// At zero or less the player goes back to the spawnpoint with full health.
 		if (currentHealth <= 0) 
 		{
 			Player.transform.position = spawnpoint.transform.position;
-			currentHealth= 0;
+			currentHealth= Maxhealth;
 
 		}
 	}

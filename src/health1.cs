@@ -14,12 +14,11 @@ public class health1 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// On zero or less the player goes back to the spawnpoint and health stays at zero, not
-		// Maxhealth.
+		// On zero or less the player goes back to the spawnpoint with Maxhealth.
 		if (currentHealth <= 0) 
 		{
 			Player.transform.position = spawnpoint.transform.position;
-			currentHealth= 0;
+			currentHealth= Maxhealth;
 
 		}
 	}

@@ -50,12 +50,12 @@ public class GameTests
 		Play("P1>P2");
 		Assert.Equal(Vector2.zero, Body(P2).velocity);
 		Assert.False(Eating(P1));
-		Play("DownArrow P1>P2", "", "", "");
-		Assert.Equal(500, Body(P2).velocity.x);
-		Play("", "");
-		Assert.Equal(Vector2.zero, Body(P2).velocity);
 		P2.transform.localScale = new Vector3(-1, 1, 1);
-		Play("S P2>P1");
+		Play("DownArrow S P1>P2", "", "", "");
+		Assert.Equal(500, Body(P2).velocity.x);
+		Assert.Equal(-500, Body(P1).velocity.x);
+		Play("", "DownArrow S P1>P2");
+		Assert.Equal(125, Body(P2).velocity.x);
 		Assert.Equal(-125, Body(P1).velocity.x);
 	}
 
@@ -70,9 +70,8 @@ public class GameTests
 		Assert.Equal(90, P2.GetComponent<health1>().currentHealth);
 		for (int hit = 1; hit < 10; hit++)
 			Play("P1>P2");
-		Play("");
-		Assert.Equal(0, P1.GetComponent<health>().currentHealth);
-		Assert.Equal(0, P2.GetComponent<health1>().currentHealth);
+		Assert.Equal(100, P1.GetComponent<health>().currentHealth);
+		Assert.Equal(100, P2.GetComponent<health1>().currentHealth);
 		Assert.Equal(GameObject.Find("P1Spawn").transform.position, P1.transform.position);
 		Assert.Equal(GameObject.Find("P2Spawn").transform.position, P2.transform.position);
 	}
