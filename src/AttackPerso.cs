@@ -67,7 +67,7 @@ public class AttackPerso : MonoBehaviour {
 		if (c.name == "Afro" || c.name == "Burgeur" || c.name == "Pizza") 
 		{
 			m_Anim.SetBool("isEat", true);
-			Destroy(c.gameObject, 0f);
+			Destroy(c.gameObject);
 			StartCoroutine(waitEat());
 		}
 		// A knockback starts only when the down key is held at the moment of contact.

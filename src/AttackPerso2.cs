@@ -63,7 +63,7 @@ public class AttackPerso2 : MonoBehaviour {
 		if (c.name == "Afro" || c.name == "Burgeur" || c.name == "Pizza") 
 		{
 			m_Anim.SetBool("isEat", true);
-			Destroy(c.gameObject, 0f);
+			Destroy(c.gameObject);
 			StartCoroutine(waitEat());
 		}
 		// Knockback needs S held at the instant the trigger is entered, not during the whole stay.

@@ -12,7 +12,7 @@ namespace UnityEngine
 	{
 		public string name;
 		public override string ToString() { return name; }
-		public static void Destroy(Object obj, float t) { GameObject.scene.Remove(obj as GameObject); }
+		public static void Destroy(Object obj) { GameObject.scene.Remove(obj as GameObject); }
 	}
 
 	public class GameObject : Object
