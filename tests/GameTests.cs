@@ -60,7 +60,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void HealthLosesTenPerEnemyContactAndRespawnsAtZero()
+	public void HealthLosesTenPerEnemyContactAndRespawnsFull()
 	{
 		Program.Load("sceneTest");
 		new GameObject("Red") { tag = "rouge" }.AddComponent<Collider2D>();
